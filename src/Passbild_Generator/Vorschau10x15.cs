@@ -522,7 +522,7 @@ namespace Passbild_Generator
 
             int intPosX = btm10x15_Entwicklung.Width - btm10x15.Width;
             int intPosY = btm10x15_Entwicklung.Height - btm10x15.Height;
-            graphics.DrawImage(this.btm10x15, new Rectangle(intPosX, intPosY, btm10x15.Width, btm10x15.Height), new Rectangle(0, 0, btm10x15_Entwicklung.Width, btm10x15_Entwicklung.Height), GraphicsUnit.Pixel);
+            graphics.DrawImage(this.btm10x15, new Rectangle(intPosX, intPosY, btm10x15.Width, btm10x15.Height), new Rectangle(0, 0, btm10x15.Width, btm10x15.Height), GraphicsUnit.Pixel);
 
             this.sbDialog.InitialDirectory = this.mySettings.SpeicherPfad;
 
