@@ -533,9 +533,9 @@ namespace Passbild_Generator
                 // ies[1] is taken to be the JPEG encoder from the system encoder list order.
                 this.btm10x15_Entwicklung.Save(this.sbDialog.FileName, this.ies[1], this.parameters);
                 bGespeichert = true;
-                // The full file name is stored as the folder; the dialog's InitialDirectory gets
-                // this path next time.
-                this.mySettings.SpeicherPfad = this.sbDialog.FileName;
+                // The folder of the saved file is stored; the dialog's InitialDirectory gets this
+                // path next time.
+                this.mySettings.SpeicherPfad = System.IO.Path.GetDirectoryName(this.sbDialog.FileName);
                 this.mySettings.Save();
             }
             this.panel1.Focus();
@@ -555,7 +555,7 @@ namespace Passbild_Generator
                 this.btm10x15.SetResolution((int)Math.Round(this.btm10x15.Width / 5.905511811023622, 0), (int)Math.Round(this.btm10x15.Width / 5.905511811023622, 0));
                 this.btm10x15.Save(this.sbDialog.FileName, this.ies[1], this.parameters);
                 bGespeichert = true;
-                this.mySettings.SpeicherPfad = this.sbDialog.FileName;
+                this.mySettings.SpeicherPfad = System.IO.Path.GetDirectoryName(this.sbDialog.FileName);
                 this.mySettings.Save();
             }
             this.panel1.Focus();

@@ -9,6 +9,23 @@ namespace PassbildGenerator.Tests
     public class SpeichernTests
     {
         [Fact]
+        public void SpeichernZumDruckenSchreibtDenBogenUndMerktSichDenOrdner()
+        {
+            string ordner = Hilfen.NeuerOrdner();
+            Vorschau10x15 fenster = Hilfen.Fenster(413, 531, 300);
+
+            Hilfen.SpeichereIn(ordner);
+            Hilfen.Klicke(fenster, "buttonSpeichern_Click");
+
+            using (Bitmap datei = new Bitmap(Path.Combine(ordner, "Passbild_10x15_zum_Drucken.jpg")))
+            {
+                Assert.Equal(new Size(1772, 1181), datei.Size);
+            }
+            Assert.True(fenster.bGespeichert);
+            Assert.Equal(ordner, Hilfen.Feld<SaveFileDialog>(new Vorschau10x15(), "sbDialog").InitialDirectory);
+        }
+
+        [Fact]
         public void SpeichernZumEntwickelnSetztDenBogenEinsZuEinsInDieUntereRechteEcke()
         {
             string ordner = Hilfen.NeuerOrdner();

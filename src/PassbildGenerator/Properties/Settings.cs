@@ -181,7 +181,7 @@ namespace PassbildGenerator.Properties {
         
         /// <summary>
         /// Empty by default; the preview form replaces empty with the desktop folder and later
-        /// stores the last saved file name.
+        /// stores the folder of the last saved file.
         /// </summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
