@@ -657,7 +657,7 @@ namespace Passbild_Generator
             this.btm10x15.SetResolution((int)Math.Round(this.btm10x15.Width / 5.905511811023622, 0), (int)Math.Round(this.btm10x15.Width / 5.905511811023622, 0));
 
             Graphics graphics = e.Graphics;
-            graphics.DrawImage(this.btm10x15, 0, 0);
+            graphics.DrawImage(this.btm10x15, 0, 0, this.btm10x15.Width * 100 / this.btm10x15.HorizontalResolution, this.btm10x15.Height * 100 / this.btm10x15.VerticalResolution);
             this.panel1.Focus();
         }
 
