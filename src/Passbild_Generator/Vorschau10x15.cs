@@ -318,8 +318,13 @@ namespace Passbild_Generator
 
             this.btm10x15 = null;
 
+            // A downscaled btmTemp is this method's own copy and is released once it is cloned;
+            // the passed bitmap stays with the caller.
+            Bitmap btmVerkleinert = btmTemp != this.btmUebergabe ? btmTemp : null;
+
             this.btmUebergabe = (Bitmap)btmTemp.Clone();
             this.btmOriginal = (Bitmap)btmTemp.Clone();
+            if (btmVerkleinert != null) btmVerkleinert.Dispose();
 
             // New dpi = pixels per cm × 2.54; e.g. 1000 px across 3.5 cm gives 725 dpi. It is
             // truncated to an int, so the size in cm is computed again below.
@@ -413,6 +418,7 @@ namespace Passbild_Generator
             int width = this.Breite10x15;
             int height = this.Hoehe10x15;
             graphics.FillRectangle(solidbrush, x, y, width, height);
+            solidbrush.Dispose();
 
             int BilderAnzahlBreiteLocal = 0;
             int BilderAnzahlHoeheLocal = 0;
@@ -476,6 +482,7 @@ namespace Passbild_Generator
                             width = this.btmUebergabe.Width + 3;
                             height = this.btmUebergabe.Height + 3;
                             graphics.DrawRectangle(pen, x, y, width, height);
+                            pen.Dispose();
                         }
 
                         graphics.DrawImage(this.btmUebergabe, new Rectangle(X, Y, btmUebergabe.Width, btmUebergabe.Height), new Rectangle(0, 0, btmUebergabe.Width, btmUebergabe.Height), GraphicsUnit.Pixel);
@@ -488,6 +495,7 @@ namespace Passbild_Generator
                 X = (btm10x15.Width - ((this.BilderAnzahlBreite * btmUebergabe.Width) + ((this.BilderAnzahlBreite - 1) * X1))) / 2;
 
             }
+            graphics.Dispose();
 
             this.pictureBox.Image = this.btm10x15;
             // Restores the column count that the narrowed last row overwrote, so the next redraw
@@ -507,6 +515,7 @@ namespace Passbild_Generator
 
             int intRandBreite = (int)(15.24 * this.btm10x15.HorizontalResolution / 2.54);
             int intRandHoehe = (int)(10.16 * this.btm10x15.HorizontalResolution / 2.54);
+            if (this.btm10x15_Entwicklung != null) this.btm10x15_Entwicklung.Dispose();
             btm10x15_Entwicklung = new Bitmap(intRandBreite, intRandHoehe);
 
             Graphics graphics = Graphics.FromImage(btm10x15_Entwicklung);
@@ -523,6 +532,8 @@ namespace Passbild_Generator
             int intPosX = btm10x15_Entwicklung.Width - btm10x15.Width;
             int intPosY = btm10x15_Entwicklung.Height - btm10x15.Height;
             graphics.DrawImage(this.btm10x15, new Rectangle(intPosX, intPosY, btm10x15.Width, btm10x15.Height), new Rectangle(0, 0, btm10x15.Width, btm10x15.Height), GraphicsUnit.Pixel);
+            solidbrush.Dispose();
+            graphics.Dispose();
 
             this.sbDialog.InitialDirectory = this.mySettings.SpeicherPfad;
 
