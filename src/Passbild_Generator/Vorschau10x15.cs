@@ -127,9 +127,9 @@ namespace Passbild_Generator
             // checkBox1
             // 
             this.checkBox1.AutoSize = true;
-            this.checkBox1.Location = new Point(0x2b, 13);
+            this.checkBox1.Location = new Point(43, 13);
             this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new Size(0x9a, 0x11);
+            this.checkBox1.Size = new Size(154, 17);
             this.checkBox1.TabIndex = 10;
             this.checkBox1.Text = "Mit einem schwarzen Rand";
             this.checkBox1.UseVisualStyleBackColor = true;
@@ -141,9 +141,9 @@ namespace Passbild_Generator
             this.button1.FlatAppearance.MouseDownBackColor = Color.RoyalBlue;
             this.button1.FlatAppearance.MouseOverBackColor = Color.LightCyan;
             this.button1.FlatStyle = FlatStyle.Flat;
-            this.button1.Location = new Point(0xce, 0x20a);
+            this.button1.Location = new Point(206, 522);
             this.button1.Name = "button1";
-            this.button1.Size = new Size(0x8f, 0x17);
+            this.button1.Size = new Size(143, 23);
             this.button1.TabIndex = 9;
             this.button1.Text = "Speichern zum Entwickeln";
             this.button1.UseVisualStyleBackColor = true;
@@ -155,9 +155,9 @@ namespace Passbild_Generator
             this.buttonAbbrechen.FlatAppearance.MouseDownBackColor = Color.RoyalBlue;
             this.buttonAbbrechen.FlatAppearance.MouseOverBackColor = Color.LightCyan;
             this.buttonAbbrechen.FlatStyle = FlatStyle.Flat;
-            this.buttonAbbrechen.Location = new Point(0x1fb, 0x20a);
+            this.buttonAbbrechen.Location = new Point(507, 522);
             this.buttonAbbrechen.Name = "buttonAbbrechen";
-            this.buttonAbbrechen.Size = new Size(0x4d, 0x17);
+            this.buttonAbbrechen.Size = new Size(77, 23);
             this.buttonAbbrechen.TabIndex = 8;
             this.buttonAbbrechen.Text = "Abbrechen";
             this.buttonAbbrechen.UseVisualStyleBackColor = true;
@@ -169,9 +169,9 @@ namespace Passbild_Generator
             this.buttonSpeichern.FlatAppearance.MouseDownBackColor = Color.RoyalBlue;
             this.buttonSpeichern.FlatAppearance.MouseOverBackColor = Color.LightCyan;
             this.buttonSpeichern.FlatStyle = FlatStyle.Flat;
-            this.buttonSpeichern.Location = new Point(0x2b, 0x20a);
+            this.buttonSpeichern.Location = new Point(43, 522);
             this.buttonSpeichern.Name = "buttonSpeichern";
-            this.buttonSpeichern.Size = new Size(0x8f, 0x17);
+            this.buttonSpeichern.Size = new Size(143, 23);
             this.buttonSpeichern.TabIndex = 7;
             this.buttonSpeichern.Text = "Speichern zum Drucken";
             this.buttonSpeichern.UseVisualStyleBackColor = true;
@@ -183,9 +183,9 @@ namespace Passbild_Generator
             this.buttonBildMinus.FlatAppearance.MouseDownBackColor = Color.RoyalBlue;
             this.buttonBildMinus.FlatAppearance.MouseOverBackColor = Color.LightCyan;
             this.buttonBildMinus.FlatStyle = FlatStyle.Flat;
-            this.buttonBildMinus.Location = new Point(0x1b9, 9);
+            this.buttonBildMinus.Location = new Point(441, 9);
             this.buttonBildMinus.Name = "buttonBildMinus";
-            this.buttonBildMinus.Size = new Size(0x8f, 0x17);
+            this.buttonBildMinus.Size = new Size(143, 23);
             this.buttonBildMinus.TabIndex = 11;
             this.buttonBildMinus.Text = "Ein Bild weniger";
             this.buttonBildMinus.UseVisualStyleBackColor = true;
@@ -199,7 +199,7 @@ namespace Passbild_Generator
             this.buttonBildPlus.FlatStyle = FlatStyle.Flat;
             this.buttonBildPlus.Location = new Point(600, 9);
             this.buttonBildPlus.Name = "buttonBildPlus";
-            this.buttonBildPlus.Size = new Size(0x8f, 0x17);
+            this.buttonBildPlus.Size = new Size(143, 23);
             this.buttonBildPlus.TabIndex = 12;
             this.buttonBildPlus.Text = "Ein Bild mehr";
             this.buttonBildPlus.UseVisualStyleBackColor = true;
@@ -207,18 +207,18 @@ namespace Passbild_Generator
             // 
             // panel1
             // 
-            this.panel1.Location = new Point(0xe9, 9);
+            this.panel1.Location = new Point(233, 9);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0x21, 20);
+            this.panel1.Size = new Size(33, 20);
             this.panel1.TabIndex = 13;
             // 
             // pictureBox
             // 
             this.pictureBox.BackColor = Color.White;
             this.pictureBox.BorderStyle = BorderStyle.FixedSingle;
-            this.pictureBox.Location = new Point(0x2b, 0x25);
+            this.pictureBox.Location = new Point(43, 37);
             this.pictureBox.Name = "pictureBox";
-            this.pictureBox.Size = new Size(700, 0x1d2);
+            this.pictureBox.Size = new Size(700, 466);
             this.pictureBox.SizeMode = PictureBoxSizeMode.Zoom;
             this.pictureBox.TabIndex = 3;
             this.pictureBox.TabStop = false;
@@ -229,9 +229,9 @@ namespace Passbild_Generator
             this.button2.FlatAppearance.MouseDownBackColor = Color.RoyalBlue;
             this.button2.FlatAppearance.MouseOverBackColor = Color.LightCyan;
             this.button2.FlatStyle = FlatStyle.Flat;
-            this.button2.Location = new Point(600, 0x20a);
+            this.button2.Location = new Point(600, 522);
             this.button2.Name = "button2";
-            this.button2.Size = new Size(0x8f, 0x17);
+            this.button2.Size = new Size(143, 23);
             this.button2.TabIndex = 14;
             this.button2.Text = "Drucken";
             this.button2.UseVisualStyleBackColor = true;
@@ -249,7 +249,7 @@ namespace Passbild_Generator
             // 
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(0x318, 0x236);
+            this.ClientSize = new Size(792, 566);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.buttonBildPlus);
