@@ -409,15 +409,8 @@ namespace Passbild_Generator
         {
             Graphics graphics = Graphics.FromImage(this.btm10x15);
 
-            Color color;
-            color = new Color();
-            color = Color.White;
-            SolidBrush solidbrush = new SolidBrush(color);
-            int x = 0;
-            int y = 0;
-            int width = this.Breite10x15;
-            int height = this.Hoehe10x15;
-            graphics.FillRectangle(solidbrush, x, y, width, height);
+            SolidBrush solidbrush = new SolidBrush(Color.White);
+            graphics.FillRectangle(solidbrush, 0, 0, this.Breite10x15, this.Hoehe10x15);
             solidbrush.Dispose();
 
             int BilderAnzahlBreiteLocal = 0;
@@ -477,11 +470,7 @@ namespace Passbild_Generator
                             // The 3 px frame is drawn first, 2 px outside the photo, and the photo
                             // is drawn over it so only the outer edge of the frame stays visible.
                             Pen pen = new Pen(Color.Black, 3f);
-                            x = X - 2;
-                            y = Y - 2;
-                            width = this.btmUebergabe.Width + 3;
-                            height = this.btmUebergabe.Height + 3;
-                            graphics.DrawRectangle(pen, x, y, width, height);
+                            graphics.DrawRectangle(pen, X - 2, Y - 2, this.btmUebergabe.Width + 3, this.btmUebergabe.Height + 3);
                             pen.Dispose();
                         }
 
@@ -519,15 +508,8 @@ namespace Passbild_Generator
             btm10x15_Entwicklung = new Bitmap(intRandBreite, intRandHoehe);
 
             Graphics graphics = Graphics.FromImage(btm10x15_Entwicklung);
-            Color color;
-            color = new Color();
-            color = Color.White;
-            SolidBrush solidbrush = new SolidBrush(color);
-            int x = 0;
-            int y = 0;
-            int width = this.btm10x15_Entwicklung.Width;
-            int height = this.btm10x15_Entwicklung.Height;
-            graphics.FillRectangle(solidbrush, x, y, width, height);
+            SolidBrush solidbrush = new SolidBrush(Color.White);
+            graphics.FillRectangle(solidbrush, 0, 0, this.btm10x15_Entwicklung.Width, this.btm10x15_Entwicklung.Height);
 
             int intPosX = btm10x15_Entwicklung.Width - btm10x15.Width;
             int intPosY = btm10x15_Entwicklung.Height - btm10x15.Height;
